@@ -130,7 +130,7 @@ public static class Engine
         Input.space = space;
         Time.deltaTime = 0.02f * Time.timeScale;
         Time.realtimeSinceStartup += 0.02f;
-        foreach (var method in new[] { Time.timeScale > 0 ? "FixedUpdate" : "", "Update" })
+        foreach (var method in Time.timeScale > 0 ? new[] { "FixedUpdate", "Update" } : new[] { "Update" })
         {
             // Skips what is gone meanwhile.
             foreach (var o in objects.ToArray().Where(o => objects.Contains(o)))
