@@ -22,12 +22,12 @@ public class GimikGeneratorController : MonoBehaviour
             // empty array throws here.
             int index = Random.Range(0,enemyPrefabs.Length);
 
-            Vector3 ramdom = Vector3.zero;
+            Vector3 offset = Vector3.zero;
             // Spreads spawns up to spawnRandomMaxlength units to the right, e.g. 0 to 3 with the
             // default.
-            ramdom.x = Random.Range(0f,spawnRandomMaxlength);
+            offset.x = Random.Range(0f,spawnRandomMaxlength);
 
-            Instantiate(enemyPrefabs[index], transform.position + ramdom, Quaternion.identity);
+            Instantiate(enemyPrefabs[index], transform.position + offset, Quaternion.identity);
 
             time = 0f;
         }
